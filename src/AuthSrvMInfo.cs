@@ -1,0 +1,13 @@
+using Solbetec.AuthModules;
+using System;
+
+namespace Solbetec.AuthModules
+{
+    public class AuthSrvMInfo
+    {
+        public static String[] getInternalModuleNames()
+        {
+            return new String[] { "RADIUS (internal)" };
+        }
+    }
+}
