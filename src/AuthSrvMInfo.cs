@@ -1,4 +1,3 @@
-using Solbetec.AuthModules;
 using System;
 
 namespace Solbetec.AuthModules
